@@ -1,4 +1,4 @@
-// Stand-ins for BepInEx, the Unity engine and the game, which can't be had here: only what the plugin calls.
+// Stand-ins for BepInEx, the Unity engine and the game, which can't be had here: only what the plugin and its example call.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
